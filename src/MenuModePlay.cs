@@ -280,12 +280,12 @@ public class MenuModePlay : MonoBehaviour
 			}
 			
 			//edit name node
-			int temp=1 ;
-			for (int j = numberDayAfter + 1; j <= 7; j++) 
+			int temp=7-numberDayAfter ;
+			for (int j = 7; j > numberDayAfter; j--) 
 			{
 				XmlNode node1 = xd.SelectSingleNode ("List/Daily[@name=\"" + temp + "\"]");
 				node1.Attributes ["name"].Value = j.ToString ();
-				temp++;
+				temp--;
 			}
 			
 			//create node

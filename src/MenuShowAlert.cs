@@ -41,7 +41,7 @@ public class MenuShowAlert : MonoBehaviour {
 		// pending action is cleared so a later OK does not restart it again.
 		if(GameController.gamecontroller.ActionCurrentTemp == "WinAllLevel")
 		{
-			PlayerPrefs.SetInt("levelSave",1);
+			PlayerPrefs.SetInt("levelSaveLevel",1);
 			GameController.gamecontroller.startGameController();	//Play again
 			GameController.gamecontroller.ActionCurrentTemp = string.Empty;
 		}

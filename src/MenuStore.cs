@@ -149,14 +149,15 @@ public class MenuStore : MonoBehaviour {
 		iconCoin.GetComponent<DOTweenAnimation>().DOPlayBackwards();
 		
 		float temp = coinStart+coinAdd;
-		// Counts up in steps of 50 and stops at the last step not above the target, so the label
-		// may stop short. From 100 adding 120, it shows 100, 150, 200; the true 220 is not shown.
+		// Counts up in steps of 50, then shows the stored balance, so the label ends on the new
+		// total: from 100 adding 120, it shows 100, 150, 200, then 220.
 		while (coinStart <= temp)
 		{
 			totalCoin.text = coinStart.ToString("#,0;(#,0)");
 			coinStart = coinStart+50;
 			yield return new WaitForSeconds(0.001f);
 		}
+		totalCoin.text = PlayerPrefs.GetFloat("totalCoin").ToString("#,0;(#,0)");
 		
 		iconCoin.GetComponent<DOTweenAnimation>().DOPlayForward();
 		totalCoin.GetComponent<DOTweenAnimation>().DOPlayForward();
@@ -204,7 +205,7 @@ public class MenuStore : MonoBehaviour {
 	/// </summary>
 	public IEnumerator processNoContentOffer()
 	{
-		LanguageController.languageController.txtVideoReward_EarnCoin.text = LanguageController.languageController.temptxtVideoRewardNoContent_EarnCoin;
+		LanguageController.languageController.txtFreeCoin_Store.text = LanguageController.languageController.temptxtVideoRewardNoContent_EarnCoin;
 		yield return new WaitForSeconds(2.0f);
 		LanguageController.languageController.txtFreeCoin_Store.text = LanguageController.languageController.temptxtVideoReward_EarnCoin;
 	}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class SoundController : MonoBehaviour {
+
+	public static SoundController soundcontroller;
+
+	public AudioSource soundCoin;
+	public AudioSource soundCoinAdd;
+	public AudioSource soundWin;
+	public AudioSource soundFireWork;
+	public AudioSource soundFail;
+	public AudioSource soundClockTick;
+
+	void Awake(){
+		soundcontroller = this;
+	}
+
+	public void playSoundCoin(){
+		soundCoin.Play();
+	}
+	public void playSoundCoinAdd(){
+		soundCoinAdd.Play();
+	}
+	public void stopSoundCoinAdd(){
+		soundCoinAdd.Stop();
+	}
+	public void playSoundWin(){
+		soundWin.Play();
+	}
+	public void playSoundFireWork(){
+		soundFireWork.Play();
+	}
+	public void playSoundFail(){
+		soundFail.Play();
+	}
+	// Asked for on every frame of an odd second, so a tick still sounding is left to finish.
+	public void playSoundClockTick(){
+		if(!soundClockTick.isPlaying){
+			soundClockTick.Play();
+		}
+	}
+}
