@@ -48,13 +48,15 @@ public static class Scene
 		Screen.height = height;
 		if (offline) Application.internetReachability = NetworkReachability.NotReachable;
 
-		// One object per script, named after its class; the countdown sits on the play menu.
+		// One object per script, named after its class. The countdown sits on the play menu's time
+		// object, which is shown only in FreeStyle, so it ticks in no other mode and before no game.
 		List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 		foreach (Type type in typeof(GameController).Assembly.GetTypes())
 		{
 			if (type.Namespace != null || !type.IsSubclassOf(typeof(MonoBehaviour)) || type == typeof(ItemDailyPuzzle) || type == typeof(ItemComboBoxThemeSetting)) continue;
-			scripts.Add((MonoBehaviour)Named(type == typeof(countDownTime) ? "MenuPlay" : type.Name).AddComponent(type));
+			scripts.Add((MonoBehaviour)Named(type == typeof(countDownTime) ? "TimeObj" : type.Name).AddComponent(type));
 		}
+		Named("TimeObj").transform.parent = Named("MenuPlay").transform;
 
 		// What a field can't say: the prefabs, kept under an inactive holder, and the theme items.
 		GameObject prefabs = Named("Prefabs");
