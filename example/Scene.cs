@@ -58,7 +58,8 @@ public static class Scene
 		}
 		Named("TimeObj").transform.parent = Named("MenuPlay").transform;
 
-		// What a field can't say: the prefabs, kept under an inactive holder, and the theme items.
+		// What a field can't say: the prefabs, kept under an inactive holder, the store's buy buttons
+		// and the theme items.
 		GameObject prefabs = Named("Prefabs");
 		prefabs.SetActive(false);
 		GameObject itemDaily = Named("prefabItemDaily");
@@ -72,6 +73,7 @@ public static class Scene
 		item.iconStatusDaily = Child(itemDaily, "iconStatusDaily").AddComponent<Image>();
 		Named("prefabTile").transform.parent = prefabs.transform;
 		Named("prefabTile").AddComponent<Text>();
+		for (int pack = 1; pack <= 4; pack++) Child(Named("MenuStore"), "btnBuy" + pack);
 		foreach (string theme in themes)
 		{
 			GameObject itemTheme = Child(Named("ComboBoxThemeSetting"), "Theme" + theme);
