@@ -431,14 +431,6 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Debug
-	{
-		public static void Log(object message)
-		{
-			Console.WriteLine(message);
-		}
-	}
-
 	public class TextAsset : Object
 	{
 		public string text;
@@ -474,11 +466,6 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v)
 		{
 			return new Vector3(v.x, v.y, 0);
-		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ")";
 		}
 	}
 
@@ -546,10 +533,8 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying;
-
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 
 	// Each sound is a blank clip one second long: it counts as playing for a second after Play.
@@ -577,7 +562,6 @@ namespace UnityEngine
 
 	public interface ILocalUser
 	{
-		bool authenticated { get; }
 		void Authenticate(Action<bool> callback);
 	}
 
