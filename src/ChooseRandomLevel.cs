@@ -2,13 +2,16 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Picks a random level among the shipped ones not yet solved ("level_N" = 1 marks it solved);
-/// once none is left the marks start over.
+/// Picks a random level among the shipped ones, the unsolved first ("level_N" = 1 marks it
+/// solved); once countTotalLevelTrue is spent the marks start over.
 /// </summary>
 public class ChooseRandomLevel : MonoBehaviour {
 
 	public static ChooseRandomLevel chooseRandomLevel;
 	public int totalLevel;
+
+	List<int> listLevelDrawn = new List<int>();
+	int frameDrawn = -1;
 
 	void Awake(){
 		chooseRandomLevel = this;
@@ -18,20 +21,34 @@ public class ChooseRandomLevel : MonoBehaviour {
 	}
 
 	public int startChooseRandomLevel(){
-		List<int> listLevelTrue = new List<int>();
-		for(int i = 1; i <= totalLevel; i++){
-			if(PlayerPrefs.GetInt("level_" + i) != 1){
-				listLevelTrue.Add(i);
-			}
-		}
-		if(PlayerPrefs.GetInt("countTotalLevelTrue") <= 0 || listLevelTrue.Count == 0){
-			listLevelTrue.Clear();
+		if(PlayerPrefs.GetInt("countTotalLevelTrue") <= 0){
 			for(int i = 1; i <= totalLevel; i++){
 				PlayerPrefs.SetInt("level_" + i, 0);
-				listLevelTrue.Add(i);
 			}
 			PlayerPrefs.SetInt("countTotalLevelTrue", totalLevel);
 		}
-		return listLevelTrue[Random.Range(0, listLevelTrue.Count)];
+
+		// Levels drawn in the same frame are not drawn again, so a caller that draws several at
+		// once, as the daily list does, gets new ones, the solved after the unsolved.
+		if(frameDrawn != Time.frameCount || listLevelDrawn.Count == totalLevel){
+			frameDrawn = Time.frameCount;
+			listLevelDrawn.Clear();
+		}
+		List<int> listLevel = new List<int>();
+		for(int i = 1; i <= totalLevel; i++){
+			if(!listLevelDrawn.Contains(i) && PlayerPrefs.GetInt("level_" + i) != 1){
+				listLevel.Add(i);
+			}
+		}
+		if(listLevel.Count == 0){
+			for(int i = 1; i <= totalLevel; i++){
+				if(!listLevelDrawn.Contains(i)){
+					listLevel.Add(i);
+				}
+			}
+		}
+		int level = listLevel[Random.Range(0, listLevel.Count)];
+		listLevelDrawn.Add(level);
+		return level;
 	}
 }

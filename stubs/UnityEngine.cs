@@ -370,6 +370,11 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime = 0.02f;
+
+		public static int frameCount
+		{
+			get { return Engine.frame; }
+		}
 	}
 
 	public static class PlayerPrefs

@@ -133,13 +133,13 @@ public class CrosswordTests : GameTest
 	}
 
 	[Fact]
-	public void FreeStyleOpensTheUnsolvedLevelAndAWinMarksIt()
+	public void FreeStyleAndTheDailyListDrawTheUnsolvedLevelFirst()
 	{
-		Click("MenuHome", "ButtonPlayGame");
 		for (int i = 1; i <= ChooseRandomLevel.chooseRandomLevel.totalLevel; i++) PlayerPrefs.SetInt("level_" + i, i == 5 ? 0 : 1);
 		PlayerPrefs.SetInt("countTotalLevelTrue", 1);
-		Click("MenuModePlay", "ButtonFreeStyleMode");
+		Play("FreeStyle");
 		Assert.Equal("level_5", board.fileDataCurrent);
+		Assert.Contains("file=\"level_5\"/>", System.IO.File.ReadAllLines(GameController.gamecontroller.getPath() + "/ListDailyMisson.xml")[2]);
 		TypeBoard();
 		Assert.True(Shown("MenuWin"));
 		Assert.Equal(1, PlayerPrefs.GetInt("level_5"));
