@@ -57,14 +57,15 @@ public class CrosswordsAlgorithm : MonoBehaviour {
 		if(PlayerPrefs.GetString("ItemSelectedMode") == "FreeStyle"){
 			PlayerPrefs.SetInt("levelSaveFreeStyle", ChooseRandomLevel.chooseRandomLevel.startChooseRandomLevel());
 		}
+		string fileLevelOpen = fileDataOfMode();
 		// Only Level mode goes past the last shipped file.
-		if(Resources.Load<TextAsset>(fileDataOfMode()) == null){
+		if(Resources.Load<TextAsset>(fileLevelOpen) == null){
 			ClearDraw();
 			GameController.gamecontroller.ActionCurrentTemp = "WinAllLevel";
 			GameController.gamecontroller.MenuShowAlert_Show();
 			return;
 		}
-		OpenData(fileDataOfMode());
+		OpenData(fileLevelOpen);
 	}
 
 	public void OpenData(string fileLevelOpen){
