@@ -84,12 +84,13 @@ public class CrosswordsAlgorithm : MonoBehaviour {
 			listWord.Add(word);
 
 			for(int i = 0; i < word.answer.Length; i++){
-				string nameTile = nameTileOfWord(word, i);
+				ListTileInput posTile = tileOfWord(word, i);
+				string nameTile = "tile_" + posTile.posX + "_" + posTile.posY;
 				if(!listTile.ContainsKey(nameTile)){
 					GameObject tile = Instantiate(prefabTile, new Vector2(0, 0), Quaternion.identity) as GameObject;
 					tile.name = nameTile;
 					tile.transform.parent = MenuPlay_WrapTile.transform;
-					tile.transform.localPosition = new Vector3((word.across ? word.posX + i : word.posX) * 100, (word.across ? word.posY : word.posY + i) * -100);
+					tile.transform.localPosition = new Vector3(posTile.posX * 100, posTile.posY * -100);
 					listTile.Add(nameTile, tile);
 					listAnswer.Add(nameTile, word.answer[i].ToString());
 				}
@@ -98,11 +99,11 @@ public class CrosswordsAlgorithm : MonoBehaviour {
 		countBoard++;
 	}
 
-	public string nameTileOfWord(Word word, int index){
+	public ListTileInput tileOfWord(Word word, int index){
 		if(word.across){
-			return "tile_" + (word.posX + index) + "_" + word.posY;
+			return new ListTileInput(word.posX + index, word.posY);
 		}
-		return "tile_" + word.posX + "_" + (word.posY + index);
+		return new ListTileInput(word.posX, word.posY + index);
 	}
 
 	public void ClearDraw(){

@@ -32,10 +32,11 @@ public class TileController : MonoBehaviour {
 		return CrosswordsAlgorithm.crosswordsAlgorithm.listTile["tile_" + posX + "_" + posY].GetComponent<Text>();
 	}
 
-	CrosswordsAlgorithm.Word findWord(string nameTile, bool across){
+	CrosswordsAlgorithm.Word findWord(int posX, int posY, bool across){
 		foreach(CrosswordsAlgorithm.Word word in CrosswordsAlgorithm.crosswordsAlgorithm.listWord){
 			for(int i = 0; i < word.answer.Length; i++){
-				if(word.across == across && CrosswordsAlgorithm.crosswordsAlgorithm.nameTileOfWord(word, i) == nameTile){
+				ListTileInput posTile = CrosswordsAlgorithm.crosswordsAlgorithm.tileOfWord(word, i);
+				if(word.across == across && posTile.posX == posX && posTile.posY == posY){
 					return word;
 				}
 			}
@@ -55,18 +56,14 @@ public class TileController : MonoBehaviour {
 		if(posX == posXCurrent && posY == posYCurrent){
 			flagAcross = !flagAcross;
 		}
-		CrosswordsAlgorithm.Word word = findWord(tile.name, flagAcross) ?? findWord(tile.name, !flagAcross);
+		CrosswordsAlgorithm.Word word = findWord(posX, posY, flagAcross) ?? findWord(posX, posY, !flagAcross);
 		flagAcross = word.across;
 		posXCurrent = posX;
 		posYCurrent = posY;
 
 		listTileInput.Clear();
 		for(int i = 0; i < word.answer.Length; i++){
-			if(word.across){
-				listTileInput.Add(new ListTileInput(word.posX + i, word.posY));
-			}else{
-				listTileInput.Add(new ListTileInput(word.posX, word.posY + i));
-			}
+			listTileInput.Add(CrosswordsAlgorithm.crosswordsAlgorithm.tileOfWord(word, i));
 		}
 		LanguageController.languageController.txtQuestion_Play.text = word.clue;
 	}
