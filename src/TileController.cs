@@ -82,6 +82,7 @@ public class TileController : MonoBehaviour {
 		}
 		textTile(posXCurrent, posYCurrent).text = letter;
 		moveTile(1);
+		CrosswordsAlgorithm.crosswordsAlgorithm.SaveData();
 	}
 
 	public void deleteTextTileActive(){
@@ -89,10 +90,12 @@ public class TileController : MonoBehaviour {
 			moveTile(-1);
 		}
 		textTile(posXCurrent, posYCurrent).text = string.Empty;
+		CrosswordsAlgorithm.crosswordsAlgorithm.SaveData();
 	}
 
 	public void Hint1Tile(int posX, int posY){
 		textTile(posX, posY).text = CrosswordsAlgorithm.crosswordsAlgorithm.listAnswer["tile_" + posX + "_" + posY];
+		CrosswordsAlgorithm.crosswordsAlgorithm.SaveData();
 	}
 
 	bool checkAllTile(){

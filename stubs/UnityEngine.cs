@@ -4,8 +4,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -351,15 +353,14 @@ namespace UnityEngine
 			while (time < end) Frame();
 		}
 
+		// A new start: the player's data stays in its folder and is read again.
 		public static void Reset()
 		{
 			objects.Clear();
 			coroutines.Clear();
 			time = 0;
 			frame = 0;
-			PlayerPrefs.DeleteAll();
-			Directory.Delete(Application.persistentDataPath, true);
-			Application.persistentDataPath = Directory.CreateTempSubdirectory("crossword").FullName;
+			PlayerPrefs.Forget();
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			Social.Reset();
 			AdNetwork.Reset();
@@ -377,23 +378,53 @@ namespace UnityEngine
 		}
 	}
 
+	// Kept in a file of the data folder, read at the first use after a start and written at each set.
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, object> values = new Dictionary<string, object>();
+		static Dictionary<string, object> values;
+
+		static string file
+		{
+			get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"); }
+		}
+
+		static Dictionary<string, object> Values()
+		{
+			if (values != null) return values;
+			values = new Dictionary<string, object>();
+			if (!File.Exists(file)) return values;
+			foreach (KeyValuePair<string, string> saved in JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file)))
+			{
+				string[] typed = saved.Value.Split(':', 2);
+				values[saved.Key] = typed[0] == "int" ? int.Parse(typed[1], CultureInfo.InvariantCulture) : typed[0] == "float" ? float.Parse(typed[1], CultureInfo.InvariantCulture) : (object)typed[1];
+			}
+			return values;
+		}
 
 		static T Get<T>(string key, T defaultValue)
 		{
 			object value;
-			return values.TryGetValue(key, out value) && value is T ? (T)value : defaultValue;
+			return Values().TryGetValue(key, out value) && value is T ? (T)value : defaultValue;
+		}
+
+		static void Set(string key, object value)
+		{
+			Values()[key] = value;
+			Dictionary<string, string> saved = new Dictionary<string, string>();
+			foreach (KeyValuePair<string, object> pair in values)
+			{
+				saved[pair.Key] = (pair.Value is int ? "int:" : pair.Value is float ? "float:" : "string:") + Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
+			}
+			File.WriteAllText(file, JsonSerializer.Serialize(saved));
 		}
 
 		public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
 		public static float GetFloat(string key, float defaultValue = 0) { return Get(key, defaultValue); }
 		public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
-		public static void SetInt(string key, int value) { values[key] = value; }
-		public static void SetFloat(string key, float value) { values[key] = value; }
-		public static void SetString(string key, string value) { values[key] = value; }
-		public static void DeleteAll() { values.Clear(); }
+		public static void SetInt(string key, int value) { Set(key, value); }
+		public static void SetFloat(string key, float value) { Set(key, value); }
+		public static void SetString(string key, string value) { Set(key, value); }
+		internal static void Forget() { values = null; }
 	}
 
 	public static class Screen
@@ -408,7 +439,15 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string persistentDataPath = Directory.CreateTempSubdirectory("crossword").FullName;
+		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "crossword");
+
+		// The player's data folder, kept from one start to the next; a test points it at a folder of its own.
+		public static string persistentDataPath
+		{
+			get { Directory.CreateDirectory(dataPath); return dataPath; }
+			set { dataPath = value; }
+		}
+
 		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 

@@ -62,6 +62,22 @@ public class CrosswordTests : GameTest
 	}
 
 	[Fact]
+	public void TheLevelAndItsSaveLastToTheNextStart()
+	{
+		PlayerPrefs.SetInt("levelSaveLevel", 2);
+		Play("Level");
+		Scene.Click("TileController", "ClickTile", "tile_0_0");
+		Scene.Click("TileController", "ButtonKeyboard", "D");
+		Engine.Run(0.2f);
+
+		Scene.Build();
+		Play("Level");
+		Assert.Equal("2", Text("txtLevel"));
+		Assert.Equal("level_2", board.fileDataCurrent);
+		Assert.Equal("D", Text("tile_0_0"));
+	}
+
+	[Fact]
 	public void HintCostsCoinsAndWritesTheRightLetter()
 	{
 		Play("Level");

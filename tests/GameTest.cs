@@ -15,8 +15,12 @@ public abstract class GameTest : IDisposable
 	readonly TextWriter console = Console.Out;
 	protected readonly StringWriter printed = new StringWriter();
 
+	// Each test starts with an empty data folder of its own.
+	readonly string data = Directory.CreateTempSubdirectory("crossword").FullName;
+
 	protected GameTest()
 	{
+		Application.persistentDataPath = data;
 		Scene.Build();
 		Console.SetOut(printed);
 	}
@@ -24,6 +28,7 @@ public abstract class GameTest : IDisposable
 	public void Dispose()
 	{
 		Console.SetOut(console);
+		Directory.Delete(data, true);
 	}
 
 	// A press, then the 0.1 s every button waits before it acts.
