@@ -89,9 +89,10 @@ public class LuckyCoins : MonoBehaviour
         yield return new WaitForSeconds(0.7f);
         StartCoroutine(displayNumber(txtLucky3, coinLucky3));
 
-        // The third slot needs about 30 frames of counting before it adds its value, so this wait
-        // lets all three finish before the total is shown.
+        // The third slot, the last to finish its 30 frames of counting, shows its coin once it has
+        // added its value, so the total waits for that as well as for this wait.
         yield return new WaitForSeconds(1.5f);
+        while (!coinLucky3.activeSelf) yield return null;
 
         txtTotal.text = LanguageController.languageController.tempYouReceive_Coins + "  " + totalCoin + " Coins";
 

@@ -50,7 +50,7 @@ public class MenuModePlay : MonoBehaviour
 			catch
 			{
 				File.WriteAllText(GameController.gamecontroller.getPath() +"/ListDailyMisson.xml",CreateDailyListXML());
-				startMenuModePlay();
+				readDailyListXMLToView();
 			}
 		}
 		else
@@ -66,9 +66,11 @@ public class MenuModePlay : MonoBehaviour
 	public void readDailyListXMLToView()
 	{
 		ClearListItemDaily();
+		arrayLevelCurrent.Clear();
+		completeAllDailyMission = true;
 		float countItem = 0;
 		string path = GameController.gamecontroller.getPath() +"/ListDailyMisson.xml";
-		XmlReader textReader = XmlReader.Create(path);
+		using XmlReader textReader = XmlReader.Create(path);
 		XmlDocument doc = new XmlDocument ();
 		doc.Load(textReader);
 		
@@ -310,7 +312,7 @@ public class MenuModePlay : MonoBehaviour
 				{
 					randomFileData = ChooseRandomLevel.chooseRandomLevel.startChooseRandomLevel ();
 					fileNameNew = "level_"+randomFileData;
-				}while (arrayLevelCurrent.Contains(fileNameNew));
+				}while (arrayLevelCurrent.Contains(fileNameNew) || xd.SelectSingleNode("List/Daily[@file=\"" + fileNameNew + "\"]") != null);
 				arrayLevelCurrent.Add(fileNameNew);
 				getFileData.Value = fileNameNew;
 				

@@ -33,7 +33,7 @@ public class MenuShowConfirm : MonoBehaviour {
 	{
 		txtConfirmAlert.text = txtComfirmIn;
 	
-		// The icon is only turned on, never off, so it stays active for later confirmations.
+		iconMenuConfirm.SetActive(false);
 		if(GameController.gamecontroller.ActionCurrentTemp == "UpdateApp")
 		{
 			iconMenuConfirm.SetActive(true);

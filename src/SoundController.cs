@@ -33,10 +33,7 @@ public class SoundController : MonoBehaviour {
 	public void playSoundFail(){
 		soundFail.Play();
 	}
-	// Asked for on every frame of an odd second, so a tick still sounding is left to finish.
 	public void playSoundClockTick(){
-		if(!soundClockTick.isPlaying){
-			soundClockTick.Play();
-		}
+		soundClockTick.Play();
 	}
 }

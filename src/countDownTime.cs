@@ -28,11 +28,12 @@ public class countDownTime : MonoBehaviour {
 				// decrement, so the last value shown is "0:0".
 				MenuPlay.menuPlay.txtTime.text = Minutes.ToString() + ":" + Seconds.ToString();
 
+				int secondBefore = (int)CurrentTime;
 				CurrentTime -= Time.deltaTime;
 
-				// In the last 16 seconds the whole-second parity flips each second. Odd seconds
-				// play the icon forward with a tick, even seconds play it back.
-				if(CurrentTime <= 16) {
+				// In the last 16 seconds, once as each whole second begins: odd seconds play the
+				// icon forward with a tick, even seconds play it back.
+				if(CurrentTime <= 16 && (int)CurrentTime != secondBefore) {
 					if((int)CurrentTime%2 == 0) {
 						MenuPlay.menuPlay.iconTime.GetComponent<DG.Tweening.DOTweenAnimation>().DOPlayBackwards();
 					}else{

@@ -581,25 +581,16 @@ namespace UnityEngine
 		public void Stop() { }
 	}
 
-	// Each sound is a blank clip one second long: it counts as playing for a second after Play.
+	// Each sound is a blank clip: playing and stopping it print what was asked.
 	public class AudioSource : Behaviour
 	{
-		double playedAt = double.MinValue;
-
-		public bool isPlaying
-		{
-			get { return Engine.time - playedAt < 1; }
-		}
-
 		public void Play()
 		{
-			playedAt = Engine.time;
 			Console.WriteLine("sound: " + name + " play");
 		}
 
 		public void Stop()
 		{
-			playedAt = double.MinValue;
 			Console.WriteLine("sound: " + name + " stop");
 		}
 	}

@@ -146,6 +146,8 @@ public class CrosswordTests : GameTest
 		Assert.True(Shown("iconLose"));
 		Assert.True(Shown("btnRePlay_Daily"));
 		Assert.Contains("sound: soundFail play", printed.ToString());
+		// One tick as each odd second of the last sixteen begins: 15, 13, ... 1.
+		Assert.Equal(8, printed.ToString().Split("sound: soundClockTick play").Length - 1);
 	}
 
 	[Fact]
@@ -216,7 +218,10 @@ public class CrosswordTests : GameTest
 		}
 		list.Save(path);
 
-		Click("MenuModePlay", "ButtonHome");
+		// A new start, with only the kept days' levels unsolved: the new days still get other levels.
+		Scene.Build();
+		for (int i = 1; i <= ChooseRandomLevel.chooseRandomLevel.totalLevel; i++) PlayerPrefs.SetInt("level_" + i, list.SelectSingleNode("List/Daily[@file=\"level_" + i + "\" and @name<=" + (7 - days) + "]") == null ? 1 : 0);
+		PlayerPrefs.SetInt("countTotalLevelTrue", 7 - days);
 		Click("MenuHome", "ButtonPlayGame");
 		for (int i = 0; i < 7; i++)
 		{
@@ -225,6 +230,9 @@ public class CrosswordTests : GameTest
 		}
 		list.Load(path);
 		Assert.Equal(firstFile, list.SelectSingleNode("List/Daily[@name=\"" + (1 + days) + "\"]").Attributes["file"].Value);
+		System.Collections.Generic.HashSet<string> files = new System.Collections.Generic.HashSet<string>();
+		foreach (XmlNode day in list.SelectNodes("List/Daily")) files.Add(day.Attributes["file"].Value);
+		Assert.Equal(7, files.Count);
 	}
 
 	[Fact]
@@ -238,6 +246,15 @@ public class CrosswordTests : GameTest
 		Assert.True(Shown("ObjectMenuHeaderAlert"));
 		Engine.Run(8.5f);
 		Assert.False(Shown("ObjectMenuHeaderAlert"));
+
+		// Once every daily puzzle is done, the alert picks one of the other hints.
+		string path = GameController.gamecontroller.getPath() + "/ListDailyMisson.xml";
+		System.IO.File.WriteAllText(path, System.IO.File.ReadAllText(path).Replace("status=\"download\"", "status=\"done\""));
+		Click("MenuPlay", "ButtonMenu");
+		Click("MenuSetting", "ButtonHome");
+		Click("MenuModePlay", "ButtonLevelMode");
+		Engine.Run(120.5f);
+		Assert.NotEqual(LanguageController.languageController.tempAlertMissionHeader.Split('/')[0], Text("txtAlertMissionHeader"));
 	}
 
 	[Fact]
