@@ -439,7 +439,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "crossword");
+		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "crossword");
 
 		// The player's data folder, kept from one start to the next; a test points it at a folder of its own.
 		public static string persistentDataPath
