@@ -188,13 +188,13 @@ public class MenuEarnCoin : MonoBehaviour
         yield return new WaitForSeconds(1f);
 
         // start sum coin effect
-        float tempCoint = PlayerPrefs.GetFloat("totalCoin");
+        float tempCoin = PlayerPrefs.GetFloat("totalCoin");
         if (GameController.gamecontroller.processCoin(GameController.gamecontroller.coinShareReward, "sum"))
         {
             btnEarnCoin3.SetActive(false);
             coinRewardAnimation3.GetComponent<ParticleSystem>().Play();
             yield return new WaitForSeconds(0.2f);
-            StartCoroutine(sumCoin(tempCoint, GameController.gamecontroller.coinShareReward));
+            StartCoroutine(sumCoin(tempCoin, GameController.gamecontroller.coinShareReward));
             yield return new WaitForSeconds(0.1f);
             coinRewardAnimation3.GetComponent<ParticleSystem>().Stop();
             yield return new WaitForSeconds(0.8f);
@@ -214,9 +214,9 @@ public class MenuEarnCoin : MonoBehaviour
     public IEnumerator sumCoin(float coinStart, float coinAdd)
     {
         SoundController.soundcontroller.playSoundCoinAdd();
-        float t = coinStart + coinAdd;
+        float coinFuture = coinStart + coinAdd;
         // The condition is <=, so a zero coinAdd still draws one frame.
-        while (coinStart <= t)
+        while (coinStart <= coinFuture)
         {
             txtTotalCoin.text = coinStart.ToString("#,0;(#,0)");
             coinStart += 10;

@@ -110,28 +110,28 @@ public class MenuStore : MonoBehaviour {
 	/// </summary>
 	public void ActionAfterBuy(int ID)
 	{
-		float tempCoint = PlayerPrefs.GetFloat("totalCoin");
+		float tempCoin = PlayerPrefs.GetFloat("totalCoin");
 		
 		switch (ID)
 		{
 			case 1:
 				if(GameController.gamecontroller.processCoin(LanguageController.languageController.tempBuyCoin1_Store,"sum")){
-					StartCoroutine(sumCoin(tempCoint, LanguageController.languageController.tempBuyCoin1_Store));
+					StartCoroutine(sumCoin(tempCoin, LanguageController.languageController.tempBuyCoin1_Store));
 				}
 				break;
 			case 2:
 				if(GameController.gamecontroller.processCoin(LanguageController.languageController.tempBuyCoin2_Store,"sum")){ 
-					StartCoroutine(sumCoin(tempCoint, LanguageController.languageController.tempBuyCoin2_Store));
+					StartCoroutine(sumCoin(tempCoin, LanguageController.languageController.tempBuyCoin2_Store));
 				}
 				break;
 			case 3:
 				if(GameController.gamecontroller.processCoin(LanguageController.languageController.tempBuyCoin3_Store,"sum")){ 
-					StartCoroutine(sumCoin(tempCoint, LanguageController.languageController.tempBuyCoin3_Store));
+					StartCoroutine(sumCoin(tempCoin, LanguageController.languageController.tempBuyCoin3_Store));
 				}
 				break;
 			case 4:
 				if(GameController.gamecontroller.processCoin(LanguageController.languageController.tempBuyCoin4_Store,"sum")){  
-					StartCoroutine(sumCoin(tempCoint, LanguageController.languageController.tempBuyCoin4_Store));
+					StartCoroutine(sumCoin(tempCoin, LanguageController.languageController.tempBuyCoin4_Store));
 				}
 				break;
 		}
@@ -148,10 +148,10 @@ public class MenuStore : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);
 		iconCoin.GetComponent<DOTweenAnimation>().DOPlayBackwards();
 		
-		float temp = coinStart+coinAdd;
+		float coinFuture = coinStart+coinAdd;
 		// Counts up in steps of 50, then shows the stored balance, so the label ends on the new
 		// total: from 100 adding 120, it shows 100, 150, 200, then 220.
-		while (coinStart <= temp)
+		while (coinStart <= coinFuture)
 		{
 			totalCoin.text = coinStart.ToString("#,0;(#,0)");
 			coinStart = coinStart+50;

@@ -235,14 +235,14 @@ public class MenuWin : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(3);
 		
-		float tempCoint = PlayerPrefs.GetFloat("totalCoin");
+		float tempCoin = PlayerPrefs.GetFloat("totalCoin");
 		if(GameController.gamecontroller.processCoin(GameController.gamecontroller.coinWinReward,"sum")){ 
 			
 			coinAddAnimation.GetComponent<ParticleSystem>().Play();
 			
 			yield return new WaitForSeconds(0.2f);
 			btnReward.SetActive(false);
-			StartCoroutine(sumCoin(tempCoint, GameController.gamecontroller.coinWinReward));
+			StartCoroutine(sumCoin(tempCoin, GameController.gamecontroller.coinWinReward));
 			
 			yield return new WaitForSeconds(0.1f);
 			coinAddAnimation.GetComponent<ParticleSystem>().Stop();
@@ -252,7 +252,7 @@ public class MenuWin : MonoBehaviour {
 		btnWinBackToHome.SetActive(true);
 	}
 	
-	IEnumerator sumCoin(float scoreStart, float scoreAdd)
+	IEnumerator sumCoin(float coinStart, float coinAdd)
     {
 		SoundController.soundcontroller.playSoundCoin();
 		MenuPlay.menuPlay.coinIcon.GetComponent<DOTweenAnimation>().DOPlayForward();
@@ -260,13 +260,13 @@ public class MenuWin : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);
 		MenuPlay.menuPlay.coinIcon.GetComponent<DOTweenAnimation>().DOPlayBackwards();
 		
-		float temp = scoreStart+scoreAdd;
+		float coinFuture = coinStart+coinAdd;
 		// Steps of 5 every 0.03 s, so the count takes longer as the reward grows: 100 coins takes
 		// about 21 ticks, roughly 0.6 s or more.
-		while (scoreStart <= temp)
+		while (coinStart <= coinFuture)
 		{
-			MenuPlay.menuPlay.txtTotalCoin.text = scoreStart.ToString("#,0;(#,0)");
-			scoreStart = scoreStart+5;
+			MenuPlay.menuPlay.txtTotalCoin.text = coinStart.ToString("#,0;(#,0)");
+			coinStart = coinStart+5;
 			yield return new WaitForSeconds(0.03f);
 		}
 		
