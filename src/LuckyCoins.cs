@@ -98,11 +98,11 @@ public class LuckyCoins : MonoBehaviour
 
         yield return new WaitForSeconds(0.5f);
 
-        coinAddAnimation.GetComponent<ParticleSystem>().Play();
+        coinAddAnimation.Play();
         SoundController.soundcontroller.playSoundCoinAdd( );
         yield return new WaitForSeconds(0.5f);
 
-        coinAddAnimation.GetComponent<ParticleSystem>().Stop();
+        coinAddAnimation.Stop();
 
         coinLucky1.SetActive(false);
         coinLucky2.SetActive(false);

@@ -192,11 +192,11 @@ public class MenuEarnCoin : MonoBehaviour
         if (GameController.gamecontroller.processCoin(GameController.gamecontroller.coinShareReward, "sum"))
         {
             btnEarnCoin3.SetActive(false);
-            coinRewardAnimation3.GetComponent<ParticleSystem>().Play();
+            coinRewardAnimation3.Play();
             yield return new WaitForSeconds(0.2f);
             StartCoroutine(sumCoin(tempCoin, GameController.gamecontroller.coinShareReward));
             yield return new WaitForSeconds(0.1f);
-            coinRewardAnimation3.GetComponent<ParticleSystem>().Stop();
+            coinRewardAnimation3.Stop();
             yield return new WaitForSeconds(0.8f);
             // The day is saved after the reward, and in the same format that checkDateReward
             // receives from the read above; if processCoin fails nothing is saved and the share

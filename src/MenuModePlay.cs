@@ -104,7 +104,7 @@ public class MenuModePlay : MonoBehaviour
 				ItemDailyPuzzle.itemDailyPuzzle.txtDailyDate.text = Convert.ToDateTime(listContent.Attributes["date"].Value).ToString("MMM. d, yyyy");
 				ItemDailyPuzzle.itemDailyPuzzle.fileNameDataForDaily = listContent.Attributes["file"].InnerText;
 
-				arrayLevelCurrent.Add(listContent.Attributes["file"].InnerText.ToString());
+				arrayLevelCurrent.Add(listContent.Attributes["file"].InnerText);
 					
 				string dailyPuzzleStatus = listContent.Attributes["status"].InnerText;
 				ItemDailyPuzzle.itemDailyPuzzle.dailyPuzzleStatus = dailyPuzzleStatus;
@@ -128,8 +128,6 @@ public class MenuModePlay : MonoBehaviour
 			countItem = listContents.Count * 150f;
 		}
 		ResizeListData(countItem);
-
-		textReader.Close ();
 	}
 
 	public string CreateDailyListXML()
@@ -142,7 +140,7 @@ public class MenuModePlay : MonoBehaviour
 		for(int i=0; i<7; i++)
 		{				
 			stringXMLContent += "<Daily" + " name=\"" + (i+1) + "\"";
-			stringXMLContent += " date=\"" + date.AddDays(-i).ToShortDateString().ToString() + "\"";			
+			stringXMLContent += " date=\"" + date.AddDays(-i).ToShortDateString() + "\"";			
 			stringXMLContent += " status=\"download\"";
 
 			//random;

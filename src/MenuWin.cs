@@ -166,9 +166,9 @@ public class MenuWin : MonoBehaviour {
 	{
 		SoundController.soundcontroller.playSoundWin();
 		SoundController.soundcontroller.playSoundFireWork();
-		fireWorkAnimation.GetComponent<ParticleSystem>().Play();
+		fireWorkAnimation.Play();
 		yield return new WaitForSeconds(4);
-		fireWorkAnimation.GetComponent<ParticleSystem>().Stop();
+		fireWorkAnimation.Stop();
 		
 		if(PlayerPrefs.GetString("ItemSelectedMode")=="Level" || PlayerPrefs.GetString("ItemSelectedMode")=="FreeStyle")
 		{
@@ -238,14 +238,14 @@ public class MenuWin : MonoBehaviour {
 		float tempCoin = PlayerPrefs.GetFloat("totalCoin");
 		if(GameController.gamecontroller.processCoin(GameController.gamecontroller.coinWinReward,"sum")){ 
 			
-			coinAddAnimation.GetComponent<ParticleSystem>().Play();
+			coinAddAnimation.Play();
 			
 			yield return new WaitForSeconds(0.2f);
 			btnReward.SetActive(false);
 			StartCoroutine(sumCoin(tempCoin, GameController.gamecontroller.coinWinReward));
 			
 			yield return new WaitForSeconds(0.1f);
-			coinAddAnimation.GetComponent<ParticleSystem>().Stop();
+			coinAddAnimation.Stop();
 		}
 		
 		yield return new WaitForSeconds(0.01f);
