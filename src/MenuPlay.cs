@@ -242,7 +242,7 @@ public class MenuPlay : MonoBehaviour
 		coinIcon.GetComponent<DG.Tweening.DOTweenAnimation>().DOPlayBackwards();
 		float coinFuture = coinStart - coinSub;
 		// With 25 taken from 100 the loop shows 100, 90, 80; the stored balance of 75 is then put
-		// in line 663.
+		// in after the loop.
 		while (coinStart >= coinFuture)
 		{
 			txtTotalCoin.text = coinStart.ToString("#,0;(#,0)");
