@@ -280,12 +280,12 @@ public class MenuModePlay : MonoBehaviour
 			}
 			
 			//edit name node
-			int temp=7-numberDayAfter ;
+			int nameOld=7-numberDayAfter ;
 			for (int j = 7; j > numberDayAfter; j--) 
 			{
-				XmlNode node1 = xd.SelectSingleNode ("List/Daily[@name=\"" + temp + "\"]");
+				XmlNode node1 = xd.SelectSingleNode ("List/Daily[@name=\"" + nameOld + "\"]");
 				node1.Attributes ["name"].Value = j.ToString ();
-				temp--;
+				nameOld--;
 			}
 			
 			//create node
